@@ -1,0 +1,33 @@
+using System.ComponentModel;
+using System.Data.Common;
+using JallaRel.Common;
+
+namespace JallaRel.SqlDirect
+{
+    /// <summary>
+    /// Table that fetches and posts its rows through a SqlDataAdapter.
+    /// </summary>
+    public class SqlDataTable : DbDataTable
+    {
+        public SqlDataTable()
+        {
+        }
+
+        public SqlDataTable(string tableName)
+        {
+            TableName = tableName;
+        }
+
+        [DefaultValue(null)]
+        public new SqlConnection Connection
+        {
+            get { return (SqlConnection)base.Connection; }
+            set { base.Connection = value; }
+        }
+
+        protected override DbDataAdapter CreateDataAdapter()
+        {
+            return new SqlDataAdapter();
+        }
+    }
+}
