@@ -4,12 +4,6 @@ namespace CrmDemo {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("CrmDemoDataSet")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
     public partial class CrmDemoDataSet : global::JallaRel.SqlDirect.SqlDataSet {
         /// <summary>
         ///Represents the strongly named DataTable class.
@@ -18,6 +12,34 @@ namespace CrmDemo {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
         [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class PersonContactDataTable : global::JallaRel.SqlDirect.SqlDataTable, System.Collections.IEnumerable {
+            private global::System.Data.DataColumn columnContactID;
+            private global::System.Data.DataColumn columnTitle;
+            private global::System.Data.DataColumn columnFirstName;
+            private global::System.Data.DataColumn columnMiddleName;
+            private global::System.Data.DataColumn columnLastName;
+            private global::System.Data.DataColumn columnCompanyID;
+            private global::System.Data.DataColumn columnHomePhone;
+            private global::System.Data.DataColumn columnMobilePhone;
+            private global::System.Data.DataColumn columnAddressTitle;
+            private global::System.Data.DataColumn columnAddress;
+            private global::System.Data.DataColumn columnCity;
+            private global::System.Data.DataColumn columnRegion;
+            private global::System.Data.DataColumn columnPostalCode;
+            private global::System.Data.DataColumn columnCountry;
+            private global::System.Data.DataColumn columnPhone;
+            private global::System.Data.DataColumn columnFax;
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public PersonContactDataTable() {
+                this.TableName = "PersonContact";
+                this.InitClass();
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public virtual global::System.Collections.IEnumerator GetEnumerator() {
+                return this.Rows.GetEnumerator();
+            }
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnContactID = new global::System.Data.DataColumn("ContactID", typeof(int), null, global::System.Data.MappingType.Element);

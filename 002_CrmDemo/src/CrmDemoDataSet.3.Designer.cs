@@ -4,12 +4,6 @@ namespace CrmDemo {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("CrmDemoDataSet")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
     public partial class CrmDemoDataSet : global::JallaRel.SqlDirect.SqlDataSet {
         
         /// <summary>
@@ -19,6 +13,26 @@ namespace CrmDemo {
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
         [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedTableSchema")]
         public partial class ProductsDataTable : global::JallaRel.SqlDirect.SqlDataTable, global::System.Collections.IEnumerable {
+            private global::System.Data.DataColumn columnProductID;
+            private global::System.Data.DataColumn columnProductName;
+            private global::System.Data.DataColumn columnCategoryID;
+            private global::System.Data.DataColumn columnUnitName;
+            private global::System.Data.DataColumn columnUnitScale;
+            private global::System.Data.DataColumn columnInStock;
+            private global::System.Data.DataColumn columnPrice;
+            private global::System.Data.DataColumn columnDiscontinuedPrice;
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public ProductsDataTable() {
+                this.TableName = "Products";
+                this.InitClass();
+            }
+
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+            public virtual global::System.Collections.IEnumerator GetEnumerator() {
+                return this.Rows.GetEnumerator();
+            }
+
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             private void InitClass() {
                 this.columnProductID = new global::System.Data.DataColumn("ProductID", typeof(int), null, global::System.Data.MappingType.Element);

@@ -12,17 +12,36 @@ using System.ComponentModel.Design;
 using JallaRel.SqlDirect;
 
 namespace CrmDemo {
-    [XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [Serializable]
-    [ToolboxItem(true)]
-    [HelpKeywordAttribute("vs.data.DataSet")]
-    [XmlRootAttribute("CrmDemoDataSet")]
-    [GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
     public partial class CrmDemoDataSet : SqlDataSet {
         [XmlSchemaProviderAttribute("GetTypedTableSchema")]
         [Serializable]
         [GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
         public partial class CompanyDataTable : SqlDataTable, IEnumerable {
+            private DataColumn columnCompanyID;
+            private DataColumn columnCompanyName;
+            private DataColumn columnPrimaryContact;
+            private DataColumn columnWeb;
+            private DataColumn columnEmail;
+            private DataColumn columnAddressTitle;
+            private DataColumn columnAddress;
+            private DataColumn columnCity;
+            private DataColumn columnRegion;
+            private DataColumn columnPostalCode;
+            private DataColumn columnCountry;
+            private DataColumn columnPhone;
+            private DataColumn columnFax;
+
+            [DebuggerNonUserCodeAttribute()]
+            public CompanyDataTable() {
+                this.TableName = "Company";
+                this.InitClass();
+            }
+
+            [DebuggerNonUserCodeAttribute()]
+            public virtual IEnumerator GetEnumerator() {
+                return this.Rows.GetEnumerator();
+            }
+
             
             [DebuggerNonUserCodeAttribute()]
             private void InitClass() {

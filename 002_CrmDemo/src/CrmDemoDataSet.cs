@@ -8,6 +8,14 @@ namespace CrmDemo {
     [System.ComponentModel.Design.HelpKeyword("vs.data.DataSet")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
     public partial class CrmDemoDataSet : SqlDataSet {
+        [System.Diagnostics.DebuggerNonUserCode()]
+        public CrmDemoDataSet() {
+            base.Tables.Add(new CompanyDataTable());
+            base.Tables.Add(new PersonContactDataTable());
+            base.Tables.Add(new ProductsDataTable());
+            base.Tables.Add(new OrdersDataTable());
+        }
+
         #region OrdersDataTable
         /// <summary>
         ///Represents the strongly named DataTable class.
@@ -16,6 +24,26 @@ namespace CrmDemo {
         [System.Xml.Serialization.XmlSchemaProvider("GetTypedTableSchema")]
         [System.CodeDom.Compiler.GeneratedCodeAttribute("JallaRel.Common.DataSetGenerator.TypedDataSetGenerator", "4.20.14.0")]
         public partial class OrdersDataTable : SqlDataTable, System.Collections.IEnumerable {
+            private System.Data.DataColumn columnOrderID;
+            private System.Data.DataColumn columnCompanyID;
+            private System.Data.DataColumn columnContactID;
+            private System.Data.DataColumn columnOrderDate;
+            private System.Data.DataColumn columnFreight;
+            private System.Data.DataColumn columnShipDate;
+            private System.Data.DataColumn columnShipCompanyID;
+            private System.Data.DataColumn columnDiscount;
+
+            [System.Diagnostics.DebuggerNonUserCode()]
+            public OrdersDataTable() {
+                this.TableName = "Orders";
+                this.InitClass();
+            }
+
+            [System.Diagnostics.DebuggerNonUserCode()]
+            public virtual System.Collections.IEnumerator GetEnumerator() {
+                return this.Rows.GetEnumerator();
+            }
+
             /// <summary>
             ///Initializes the table.
             ///</summary>
