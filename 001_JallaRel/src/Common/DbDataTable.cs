@@ -21,10 +21,13 @@ namespace JallaRel.Common
         private DataTableMapping tableMapping = new DataTableMapping();
         private bool designTimeVisible = true;
 
+        /// <summary>
+        /// The table's own connection, else its data set's.
+        /// </summary>
         [DefaultValue(null)]
         public DbConnection Connection
         {
-            get { return connection; }
+            get { return connection ?? (DataSet is DbDataSet ? ((DbDataSet)DataSet).Connection : null); }
             set { connection = value; }
         }
 
@@ -104,11 +107,18 @@ namespace JallaRel.Common
         }
 
         /// <summary>
-        /// Builds the columns from the schema that SelectCommand answers with.
+        /// Replaces the columns with the schema that SelectCommand answers with; a statement that
+        /// fails leaves them as they are.
         /// </summary>
         public void FillSchema()
         {
-            Run(delegate(DbDataAdapter adapter) { adapter.FillSchema(this, SchemaType.Mapped); return 0; });
+            Run(delegate(DbDataAdapter adapter)
+            {
+                adapter.FillSchema(new DataTable(), SchemaType.Source);
+                Reset();
+                adapter.FillSchema(this, SchemaType.Mapped);
+                return 0;
+            });
         }
 
         /// <summary>
@@ -122,10 +132,6 @@ namespace JallaRel.Common
 
         private int Run(Func<DbDataAdapter, int> work)
         {
-            DbConnection fallback = Connection;
-            if (fallback == null && DataSet is DbDataSet)
-                fallback = ((DbDataSet)DataSet).Connection;
-
             // Commands without a connection borrow it for this call only, so a later change of
             // the table's or data set's connection still reaches them.
             List<DbCommand> borrowed = new List<DbCommand>();
@@ -133,7 +139,7 @@ namespace JallaRel.Common
             {
                 if (command != null && command.Connection == null && !borrowed.Contains(command))
                 {
-                    command.Connection = fallback;
+                    command.Connection = Connection;
                     borrowed.Add(command);
                 }
             }
@@ -164,7 +170,7 @@ namespace JallaRel.Common
             // Clone() and DataSet.Clone() both create the copy here, so it keeps the commands,
             // the connection and the settings.
             DbDataTable clone = (DbDataTable)base.CreateInstance();
-            clone.Connection = Connection;
+            clone.connection = connection;
             clone.SelectCommand = SelectCommand;
             clone.InsertCommand = InsertCommand;
             clone.UpdateCommand = UpdateCommand;
