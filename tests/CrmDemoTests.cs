@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using CrmDemo;
 using JallaRel.Common;
@@ -9,22 +8,11 @@ using Xunit;
 
 namespace Tests
 {
-    public class CrmDemoTests : IDisposable
+    public class CrmDemoTests : DatabaseTest
     {
-        readonly string file = Path.GetTempFileName();
-        readonly SqlConnection connection;
-
         public CrmDemoTests()
         {
-            connection = new SqlConnection("Data Source=" + file);
-            connection.Open();
-            new SqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CrmDemo.sql")), connection).ExecuteNonQuery();
-        }
-
-        public void Dispose()
-        {
-            connection.Dispose();
-            File.Delete(file);
+            Scalar(CrmSchema);
         }
 
         CrmDemoDataSet Fetch()
@@ -82,9 +70,9 @@ namespace Tests
         [Fact]
         public void UpdateOfARowChangedUnderneathFails()
         {
-            new SqlCommand("INSERT INTO products (ProductID, ProductName, Price) VALUES (1, 'Tea', 3.5)", connection).ExecuteNonQuery();
+            Scalar("INSERT INTO products (ProductID, ProductName, Price) VALUES (1, 'Tea', 3.5)");
             DbDataTable products = (DbDataTable)Fetch().Tables["Products"];
-            new SqlCommand("UPDATE products SET Price = 4 WHERE ProductID = 1", connection).ExecuteNonQuery();
+            Scalar("UPDATE products SET Price = 4 WHERE ProductID = 1");
             products.Rows[0]["Price"] = 5m;
             Assert.Throws<DBConcurrencyException>(() => products.Update());
         }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
@@ -19,30 +18,24 @@ using Xunit;
 
 namespace Tests
 {
-    public class DesignerTests : IDisposable
+    public class DesignerTests : DatabaseTest
     {
-        readonly string file = Path.GetTempFileName();
-        readonly SqlConnection connection;
         readonly IDesignerHost host;
         readonly CrmDemoDataSet crm;
 
         public DesignerTests()
         {
-            connection = new SqlConnection("Data Source=" + file);
-            connection.Open();
-            new SqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CrmDemo.sql")) +
-                "INSERT INTO company (CompanyID, CompanyName) VALUES (1, 'Jalla')", connection).ExecuteNonQuery();
+            Scalar(CrmSchema + "INSERT INTO company (CompanyID, CompanyName) VALUES (1, 'Jalla')");
             DesignSurface surface = Program.CreateSurface("Data Source=" + file, new[] { "CrmDemo.CrmDemoDataSet, CrmDemo",
                 "JallaRel.SqlDirect.SqlDataAdapter, JallaRel", "JallaRel.SqlDirect.SqlCommand, JallaRel" }, 0);
             host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
             crm = host.Container.Components.OfType<CrmDemoDataSet>().Single();
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             crm.Connection.Dispose();
-            connection.Dispose();
-            File.Delete(file);
+            base.Dispose();
         }
 
         static string[] Names(IContainer container)
@@ -116,7 +109,7 @@ namespace Tests
             DbDataTableEditorForm editor = new DbDataTableEditorForm(clone, (DbDataSetDesigner)host.GetDesigner(crm));
             clone.Rows[0]["Web"] = "jalla.example";
             editor.Post();
-            Assert.Equal("jalla.example", new SqlCommand("SELECT Web FROM company", connection).ExecuteScalar());
+            Assert.Equal("jalla.example", Scalar("SELECT Web FROM company"));
         }
 
         [Fact]

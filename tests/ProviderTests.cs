@@ -1,43 +1,23 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
 using JallaRel.SqlDirect;
 using Xunit;
 
 namespace Tests
 {
-    public class ProviderTests : IDisposable
+    public class ProviderTests : DatabaseTest
     {
-        readonly string file = Path.GetTempFileName();
-        readonly SqlConnection connection;
-
         public ProviderTests()
         {
-            connection = new SqlConnection("Data Source=" + file);
-            connection.Open();
-            Execute("CREATE TABLE item (id int PRIMARY KEY, name varchar(20) NOT NULL, price decimal, made datetime)");
-            Execute("INSERT INTO item VALUES (1, 'one', 1.5, '2020-01-02 03:04:05'), (2, 'two', NULL, NULL)");
-        }
-
-        public void Dispose()
-        {
-            connection.Dispose();
-            File.Delete(file);
-        }
-
-        object Execute(string sql, params SqlParameter[] parameters)
-        {
-            SqlCommand command = new SqlCommand(sql, connection);
-            foreach (SqlParameter p in parameters)
-                command.Parameters.Add(p);
-            return command.ExecuteScalar();
+            Scalar("CREATE TABLE item (id int PRIMARY KEY, name varchar(20) NOT NULL, price decimal, made datetime)");
+            Scalar("INSERT INTO item VALUES (1, 'one', 1.5, '2020-01-02 03:04:05'), (2, 'two', NULL, NULL)");
         }
 
         [Fact]
         public void CommandRunsSqlWithParameters()
         {
-            Assert.Equal("two", Execute("SELECT name FROM item WHERE id = @id", new SqlParameter("@id", 2)));
+            Assert.Equal("two", Scalar("SELECT name FROM item WHERE id = @id", new SqlParameter("@id", 2)));
         }
 
         SqlDataTable ItemTable(SqlDataSet dataSet)
@@ -93,9 +73,9 @@ namespace Tests
             table.Select("id = 2")[0].Delete();
             Assert.Equal(3, table.Update());
 
-            Assert.Equal("uno", Execute("SELECT name FROM item WHERE id = 1"));
-            Assert.Equal(2.25m, Convert.ToDecimal(Execute("SELECT price FROM item WHERE id = 3")));
-            Assert.Equal(0L, Execute("SELECT count(*) FROM item WHERE id = 2"));
+            Assert.Equal("uno", Scalar("SELECT name FROM item WHERE id = 1"));
+            Assert.Equal(2.25m, Convert.ToDecimal(Scalar("SELECT price FROM item WHERE id = 3")));
+            Assert.Equal(0L, Scalar("SELECT count(*) FROM item WHERE id = 2"));
         }
 
         [Fact]
@@ -103,7 +83,7 @@ namespace Tests
         {
             SqlDataTable table = ItemTable(new SqlDataSet());
             table.Fill();
-            Execute("UPDATE item SET name = 'changed' WHERE id = 1");
+            Scalar("UPDATE item SET name = 'changed' WHERE id = 1");
             table.Select("id = 1")[0]["name"] = "mine";
             Assert.Throws<DBConcurrencyException>(() => table.Update());
         }

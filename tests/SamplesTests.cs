@@ -1,38 +1,17 @@
 using System;
 using System.Data;
-using System.IO;
 using JallaRel.SqlDirect;
 using Samples;
 using Xunit;
 
 namespace Tests
 {
-    public class SamplesTests : IDisposable
+    public class SamplesTests : DatabaseTest
     {
-        readonly string file = Path.GetTempFileName();
-        readonly SqlConnection connection;
-
-        public SamplesTests()
-        {
-            connection = new SqlConnection("Data Source=" + file);
-            connection.Open();
-        }
-
-        public void Dispose()
-        {
-            connection.Dispose();
-            File.Delete(file);
-        }
-
-        object Scalar(string sql)
-        {
-            return new SqlCommand(sql, connection).ExecuteScalar();
-        }
-
         [Fact]
         public void LoaderSendsEveryRowWhenTheCountIsNoMultipleOfTheStatement()
         {
-            new SqlCommand("CREATE TABLE t (a int, b varchar(10), c decimal)", connection).ExecuteNonQuery();
+            Scalar("CREATE TABLE t (a int, b varchar(10), c decimal)");
             SqlLoader loader = new SqlLoader();
             loader.Connection = connection;
             loader.TableName = "t";

@@ -53,33 +53,9 @@ namespace JallaRel.Common.Design
                 select.Dock = DockStyle.Fill;
                 if (table.SelectCommand != null)
                     select.Text = table.SelectCommand.CommandText;
-                Button finish = new Button();
-                finish.Text = "Finish";
-                finish.Click += delegate
-                {
-                    try
-                    {
-                        Finish();
-                        DialogResult = DialogResult.OK;
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
-                };
-                Button cancel = new Button();
-                cancel.Text = "Cancel";
-                cancel.DialogResult = DialogResult.Cancel;
-                FlowLayoutPanel buttons = new FlowLayoutPanel();
-                buttons.FlowDirection = FlowDirection.RightToLeft;
-                buttons.Dock = DockStyle.Bottom;
-                buttons.AutoSize = true;
-                buttons.Controls.AddRange(new Control[] { cancel, finish });
                 Controls.Add(select);
                 Controls.Add(prompt);
-                Controls.Add(buttons);
-                AcceptButton = finish;
-                CancelButton = cancel;
+                AcceptButton = DialogButtons.Add(DialogButtons.Create(this), "Finish", Finish, DialogResult.OK);
             }
 
             internal void Finish()

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -23,31 +22,8 @@ namespace JallaRel.Common.Design
             Size = new Size(700, 450);
             grid.Dock = DockStyle.Fill;
             grid.DataSource = table;
-            Button ok = new Button();
-            ok.Text = "OK";
-            ok.Click += delegate
-            {
-                try
-                {
-                    Post();
-                    DialogResult = DialogResult.OK;
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            };
-            Button cancel = new Button();
-            cancel.Text = "Cancel";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.AutoSize = true;
-            buttons.Controls.AddRange(new Control[] { cancel, ok });
             Controls.Add(grid);
-            Controls.Add(buttons);
-            CancelButton = cancel;
+            DialogButtons.Add(DialogButtons.Create(this), "OK", Post, DialogResult.OK);
         }
 
         internal void Post()

@@ -2,6 +2,7 @@ using System;
 using System.Data.Common;
 using System.Drawing;
 using System.Windows.Forms;
+using JallaRel.Common.Design;
 
 namespace JallaRel.SqlDirect.Design
 {
@@ -14,7 +15,7 @@ namespace JallaRel.SqlDirect.Design
         readonly SqlDataTable table;
         internal readonly TextBox[] texts = new TextBox[4];
         internal readonly DataGridView preview = new DataGridView();
-        readonly Button ok = new Button();
+        readonly Button ok;
         bool readOnly;
 
         public SqlDataAdapterEditorForm(SqlDataTable table)
@@ -45,49 +46,19 @@ namespace JallaRel.SqlDirect.Design
                     texts[i].Text = command.CommandText;
                 layout.Controls.Add(label, 0, i);
                 layout.Controls.Add(texts[i], 1, i);
+                layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 66));
             }
             preview.Dock = DockStyle.Fill;
             preview.ReadOnly = true;
             preview.AllowUserToAddRows = false;
             layout.Controls.Add(preview, 0, 4);
             layout.SetColumnSpan(preview, 2);
-            layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 66));
-            layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 66));
-            layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 66));
-            layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 66));
             layout.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
 
-            Button show = new Button();
-            show.Text = "Preview";
-            show.Enabled = table != null;
-            show.Click += delegate
-            {
-                try
-                {
-                    ShowPreview();
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            };
-            ok.Text = "OK";
-            ok.Click += delegate
-            {
-                WriteBack();
-                DialogResult = DialogResult.OK;
-            };
-            Button cancel = new Button();
-            cancel.Text = "Cancel";
-            cancel.DialogResult = DialogResult.Cancel;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.FlowDirection = FlowDirection.RightToLeft;
-            buttons.Dock = DockStyle.Bottom;
-            buttons.AutoSize = true;
-            buttons.Controls.AddRange(new Control[] { cancel, ok, show });
             Controls.Add(layout);
-            Controls.Add(buttons);
-            CancelButton = cancel;
+            FlowLayoutPanel buttons = DialogButtons.Create(this);
+            ok = DialogButtons.Add(buttons, "OK", WriteBack, DialogResult.OK);
+            DialogButtons.Add(buttons, "Preview", ShowPreview, DialogResult.None).Enabled = table != null;
         }
 
         DbCommand[] Commands
