@@ -50,7 +50,7 @@ namespace Tests
             Assert.Equal(new[] { "Connection", "Company", "PersonContact", "Products", "Orders" }, Names(nested));
             Assert.IsType<SqlDataSetDesigner>(host.GetDesigner(crm));
 
-            crm.Tables.Add(new SqlDataTable("Extra"));
+            crm.Tables.Add(new SqlDataTable { TableName = "Extra" });
             crm.Tables.Remove("Company");
             Assert.Equal(new[] { "Connection", "PersonContact", "Products", "Orders", "Extra" }, Names(nested));
 

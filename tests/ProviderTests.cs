@@ -22,7 +22,7 @@ namespace Tests
 
         SqlDataTable ItemTable(SqlDataSet dataSet)
         {
-            SqlDataTable table = new SqlDataTable("item");
+            SqlDataTable table = new SqlDataTable { TableName = "item" };
             table.SelectCommand = new SqlCommand("SELECT * FROM item", null);
             table.InsertCommand = Command("INSERT INTO item (id, name, price, made) VALUES (@id, @name, @price, @made)", DataRowVersion.Current);
             table.UpdateCommand = Command("UPDATE item SET name = @name WHERE id = @id AND name = @Original_name", DataRowVersion.Original);

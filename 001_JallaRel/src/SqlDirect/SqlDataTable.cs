@@ -9,15 +9,6 @@ namespace JallaRel.SqlDirect
     /// </summary>
     public class SqlDataTable : DbDataTable
     {
-        public SqlDataTable()
-        {
-        }
-
-        public SqlDataTable(string tableName)
-        {
-            TableName = tableName;
-        }
-
         [DefaultValue(null)]
         public new SqlConnection Connection
         {
