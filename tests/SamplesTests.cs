@@ -43,7 +43,7 @@ namespace Tests
             Assert.NotNull(window.current.Image);
             Assert.True(window.RunSql(window.current.CreateSql));
 
-            LoaderDemoControl control = (LoaderDemoControl)window.current.GetDemoControl(connection);
+            LoaderDemoControl control = (LoaderDemoControl)window.demoTab.Controls[0];
             control.LoadRows(150);
             DataTable shown = (DataTable)control.grid.DataSource;
             Assert.Equal(150, shown.Rows.Count);

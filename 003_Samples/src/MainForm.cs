@@ -15,7 +15,7 @@ namespace Samples
 		readonly Demo[] demos;
 		readonly ListView list = new ListView();
 		readonly RichTextBox description = new RichTextBox();
-		readonly TabPage demoTab = new TabPage("Demo");
+		internal readonly TabPage demoTab = new TabPage("Demo");
 		readonly TextBox ddl = new TextBox();
 		internal Demo current;
 
@@ -88,7 +88,7 @@ namespace Samples
 			}
 		}
 
-		internal void ShowDemo(Demo demo)
+		void ShowDemo(Demo demo)
 		{
 			current = demo;
 			description.Rtf = ToRtf(demo.DescriptionFull);

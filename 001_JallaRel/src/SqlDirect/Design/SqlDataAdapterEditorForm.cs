@@ -30,6 +30,7 @@ namespace JallaRel.SqlDirect.Design
             layout.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
             layout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             string[] names = { "Select", "Insert", "Update", "Delete" };
+            DbCommand[] commands = Commands;
             for (int i = 0; i < texts.Length; i++)
             {
                 Label label = new Label();
@@ -40,10 +41,9 @@ namespace JallaRel.SqlDirect.Design
                 texts[i].ScrollBars = ScrollBars.Vertical;
                 texts[i].Height = 60;
                 texts[i].Dock = DockStyle.Fill;
-                DbCommand command = Commands[i];
-                texts[i].Enabled = command != null;
-                if (command != null)
-                    texts[i].Text = command.CommandText;
+                texts[i].Enabled = commands[i] != null;
+                if (commands[i] != null)
+                    texts[i].Text = commands[i].CommandText;
                 layout.Controls.Add(label, 0, i);
                 layout.Controls.Add(texts[i], 1, i);
                 layout.RowStyles.Add(new RowStyle(SizeType.Absolute, 66));
