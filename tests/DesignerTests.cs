@@ -12,6 +12,7 @@ using JallaRel.Common.Design;
 using JallaRel.Common.Vs;
 using JallaRel.SqlDirect;
 using JallaRel.SqlDirect.Design;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -60,6 +61,9 @@ namespace Tests
             ((SqlDataTable)other.Tables["Orders"]).Connection = new SqlConnection();
             host.Container.Add(other, "other");
             Assert.Contains("Orders_Connection", Names((INestedContainer)other.Site.GetService(typeof(INestedContainer))));
+
+            // With no nested container the designer still loads.
+            new SqlDataSetDesigner().Initialize(new CrmDemoDataSet { Connection = connection });
         }
 
         [Fact]
@@ -166,10 +170,16 @@ namespace Tests
         [Fact]
         public void EditVerbOpensTheDataSetEditorWithItsHandlers()
         {
-            Program.LoadIntegration();
+            DbDataSetDesigner designer = (DbDataSetDesigner)host.GetDesigner(crm);
             try
             {
-                DbDataSetDesigner designer = (DbDataSetDesigner)host.GetDesigner(crm);
+                // With no editor registered the designer only reads the machine's registry.
+                Registry.LocalMachine.DeleteSubKeyTree(Program.PackageKey, false);
+                Utils.IDEVersion = IdeVersion.VisualStudio2008;
+                designer.Verbs.Cast<DesignerVerb>().First(v => v.Text == "Edit...").Invoke();
+                Assert.Null(Registry.LocalMachine.OpenSubKey(Program.PackageKey));
+
+                Program.LoadIntegration();
                 designer.Verbs.Cast<DesignerVerb>().First(v => v.Text == "Edit...").Invoke();
 
                 DataSetEditorHandler.EditorWindow window = DataSetEditorHandler.window;

@@ -54,9 +54,8 @@ namespace JallaRel.Common.Design
                     if (dtvDescriptor != null)
                         dtvDescriptor.SetValue(dataSet.Connection, false);
 
-                    // The connection is added before the container null check, so a missing
-                    // INestedContainer fails here whenever the data set has a connection.
-                    container.Add(dataSet.Connection, "Connection");
+                    if (container != null)
+                        container.Add(dataSet.Connection, "Connection");
                 }
 
                 if (container != null)
@@ -95,6 +94,26 @@ namespace JallaRel.Common.Design
             // Hides the docked editor before disposal so it does not keep pointing at this data
             // set.
             ShowDataSetEditor(false, false);
+            if (disposing)
+            {
+                ISelectionService selections = (ISelectionService)GetService(typeof (ISelectionService));
+                if (selections != null)
+                {
+                    selections.SelectionChanged -= OnSelectionChanged;
+                    selections.SelectionChanging -= OnSelectionChanging;
+                }
+
+                IDesignerHost host = (IDesignerHost)GetService(typeof (IDesignerHost));
+                if (host != null)
+                {
+                    host.Deactivated -= OnArrowDeactivated;
+                    host.Activated -= OnArrowActivated;
+                }
+
+                DbDataSet dataSet = Component as DbDataSet;
+                if (dataSet != null)
+                    dataSet.Tables.CollectionChanged -= OnTablesCollectionChanged;
+            }
             base.Dispose(disposing);
         }
 
@@ -120,8 +139,8 @@ namespace JallaRel.Common.Design
         public void OnPreviewData(object sender, EventArgs e)
         {
             // The preview works on a clone, so fetching rows never changes the designed component.
-            DataSetPreview viewData = new DataSetPreview(((DbDataSet)Component).Clone());
-            viewData.ShowDialog();
+            using (DataSetPreview viewData = new DataSetPreview(((DbDataSet)Component).Clone()))
+                viewData.ShowDialog();
         }
 
         public void OnEditDataSet(object sender, EventArgs e)
@@ -183,10 +202,9 @@ namespace JallaRel.Common.Design
 
         protected void OnEditTable(object sender, EventArgs e)
         {
-            Form edit = CreateTableEditor((DbDataTable)sender);
-
-            if (edit.ShowDialog() == DialogResult.OK)
-                ccs.OnComponentChanged(sender, null, null, null);
+            using (Form edit = CreateTableEditor((DbDataTable)sender))
+                if (edit.ShowDialog() == DialogResult.OK)
+                    ccs.OnComponentChanged(sender, null, null, null);
         }
 
         protected void OnEditTableGeneric(object sender, EventArgs e)
@@ -206,10 +224,9 @@ namespace JallaRel.Common.Design
                     editTable.Connection = dataSet.Connection;
             }
 
-            DbDataTableEditorForm edit = new DbDataTableEditorForm(editTable, this);
-
-            if (edit.ShowDialog() == DialogResult.OK)
-                ccs.OnComponentChanged(sender, null, null, null);
+            using (DbDataTableEditorForm edit = new DbDataTableEditorForm(editTable, this))
+                if (edit.ShowDialog() == DialogResult.OK)
+                    ccs.OnComponentChanged(sender, null, null, null);
         }
 
         protected void OnShowWizard(object sender, EventArgs e)
@@ -335,13 +352,13 @@ namespace JallaRel.Common.Design
                     throw new TypeLoadException("IDE not supported.");
 
                 string editorLocation;
-                // CreateSubKey opens the package key, creating it if absent, so a missing CodeBase
-                // value, not a missing key, signals an absent editor.
-                using (RegistryKey key = Registry.LocalMachine.CreateSubKey(
+                // OpenSubKey opens the package key read-only, so a missing key or CodeBase value
+                // signals an absent editor.
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(
                     String.Format(@"SOFTWARE\Microsoft\VisualStudio\{0}\Packages",
                     Utils.IDEVersion == IdeVersion.VisualStudio2008 ? "9.0" : "8.0") + @"\{074D6159-E0E8-46d6-8ACE-E7D3152BF733}"))
                 {
-                    editorLocation = (string)key.GetValue("CodeBase", null);
+                    editorLocation = key == null ? null : (string)key.GetValue("CodeBase", null);
                 }
 
                 if (editorLocation == null)
