@@ -171,16 +171,17 @@ namespace Tests
         public void EditVerbOpensTheDataSetEditorWithItsHandlers()
         {
             DbDataSetDesigner designer = (DbDataSetDesigner)host.GetDesigner(crm);
+            DesignerVerb edit = designer.Verbs.Cast<DesignerVerb>().First(v => v.Text == "Edit...");
             try
             {
                 // With no editor registered the designer only reads the machine's registry.
                 Registry.LocalMachine.DeleteSubKeyTree(Program.PackageKey, false);
                 Utils.IDEVersion = IdeVersion.VisualStudio2008;
-                designer.Verbs.Cast<DesignerVerb>().First(v => v.Text == "Edit...").Invoke();
+                edit.Invoke();
                 Assert.Null(Registry.LocalMachine.OpenSubKey(Program.PackageKey));
 
                 Program.LoadIntegration();
-                designer.Verbs.Cast<DesignerVerb>().First(v => v.Text == "Edit...").Invoke();
+                edit.Invoke();
 
                 DataSetEditorHandler.EditorWindow window = DataSetEditorHandler.window;
                 Assert.Same(crm, window.dataSet);
