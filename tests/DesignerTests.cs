@@ -36,6 +36,9 @@ namespace Tests
         public override void Dispose()
         {
             crm.Connection.Dispose();
+            // Designers left to the finalizer would hide the editor window from its thread.
+            foreach (DbDataSet dataSet in host.Container.Components.OfType<DbDataSet>().ToArray())
+                host.Container.Remove(dataSet);
             base.Dispose();
         }
 
@@ -63,7 +66,8 @@ namespace Tests
             Assert.Contains("Orders_Connection", Names((INestedContainer)other.Site.GetService(typeof(INestedContainer))));
 
             // With no nested container the designer still loads.
-            new SqlDataSetDesigner().Initialize(new CrmDemoDataSet { Connection = connection });
+            using (SqlDataSetDesigner alone = new SqlDataSetDesigner())
+                alone.Initialize(new CrmDemoDataSet { Connection = connection });
         }
 
         [Fact]
