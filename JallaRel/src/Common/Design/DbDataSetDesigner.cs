@@ -34,8 +34,8 @@ namespace JallaRel.Common.Design
             IDesignerHost host = (IDesignerHost)GetService(typeof (IDesignerHost));
             if (host != null)
             {
-                host.Deactivated += OnArrowDeactivated;
-                host.Activated += OnArrowActivated;
+                host.Deactivated += OnHostDeactivated;
+                host.Activated += OnHostActivated;
             }
 
             // Only data sets of the provider's own type get their tables and connections nested;
@@ -106,8 +106,8 @@ namespace JallaRel.Common.Design
                 IDesignerHost host = (IDesignerHost)GetService(typeof (IDesignerHost));
                 if (host != null)
                 {
-                    host.Deactivated -= OnArrowDeactivated;
-                    host.Activated -= OnArrowActivated;
+                    host.Deactivated -= OnHostDeactivated;
+                    host.Activated -= OnHostActivated;
                 }
 
                 DbDataSet dataSet = Component as DbDataSet;
@@ -259,14 +259,14 @@ namespace JallaRel.Common.Design
             object primarySelected = selectionService == null ? null : selectionService.PrimarySelection;
             // A table of this data set keeps the editor open only if it was already shown;
             // selecting the data set itself always opens it.
-            bool hasFormSelected = primarySelected is DataTable && ((DataTable)primarySelected).DataSet == Component;
-            hasFormSelected &= editorShown;
+            bool hasTableSelected = primarySelected is DataTable && ((DataTable)primarySelected).DataSet == Component;
+            hasTableSelected &= editorShown;
 
             if (selectionService != null)
             {
                 try
                 {
-                    if (hasFormSelected || primarySelected == Component)
+                    if (hasTableSelected || primarySelected == Component)
                     {
                         if (!editorShown)
                         {
@@ -289,7 +289,7 @@ namespace JallaRel.Common.Design
             editorShown = false;
         }
 
-        void OnArrowActivated(object sender, EventArgs e)
+        void OnHostActivated(object sender, EventArgs e)
         {
             ISelectionService selectionService = (ISelectionService)GetService(typeof (ISelectionService));
             // On window activation the editor returns only if this data set is still selected.
@@ -297,7 +297,7 @@ namespace JallaRel.Common.Design
                 ShowDataSetEditor(true, false);
         }
 
-        void OnArrowDeactivated(object sender, EventArgs e)
+        void OnHostDeactivated(object sender, EventArgs e)
         {
             ShowDataSetEditor(false, false);
         }
@@ -318,7 +318,7 @@ namespace JallaRel.Common.Design
                     // image, UI service, three handlers, wizard flag.
                     DataSetEditorInitMethod.Invoke(null, new object[]
                                                              {
-                                                                 (DbDataSet)Component, image,
+                                                                 Component, image,
                                                                  GetService(typeof(IUIService)), new EventHandler(OnEditTable),
                                                                  new EventHandler(OnEditTableGeneric),
                                                                  new EventHandler(OnShowWizard), showWizard
